@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace SpPerfChart
+{
+  /// <summary>
+  /// How the chart timer combines incoming values.
+  /// </summary>
+  public enum TimerMode
+  {
+    Disabled,
+    Simple,
+    SynchronizedAverage,
+    SynchronizedSum
+  }
+}
