@@ -129,7 +129,7 @@ namespace P2x
                 Parameter.RemoveAt(Nr);
         }
 
-        public void Add(string Name, dataType Type, scaleType Scale, double MinValue, double MaxValue, bool Refresh)
+        public void Add(string Name, dataType Type, scaleType Scale, double MinValue, double MaxValue, bool Refresh = false)
         {
             // The read and write names are derived as "?" + name and ">" + name; the response name
             // is the plain name.
@@ -420,10 +420,10 @@ namespace P2x
                     {
                         switch(Parameter[i].type)
                         {
-                            case dataType.Boolean:
-                            case dataType.Integer:
+                            case dataType.Int:
+                            case dataType.UInt:
                             case dataType.Float:
-                            case dataType.Double:
+                            case dataType.UFloat:
                                 Result &= SetDoubleValue(i);
                                 break;
                         }
@@ -441,10 +441,10 @@ namespace P2x
             {
                 switch (Parameter[i].type)
                 {
-                    case dataType.Boolean:
-                    case dataType.Integer:
+                    case dataType.Int:
+                    case dataType.UInt:
                     case dataType.Float:
-                    case dataType.Double:
+                    case dataType.UFloat:
                         
                         // Only pressure values use the configurable Format string; other numeric
                         // types use default ToString.
@@ -590,10 +590,10 @@ namespace P2x
                 {
                     switch (PD.type)
                     {
-                        case dataType.Boolean:
-                        case dataType.Integer:
+                        case dataType.Int:
+                        case dataType.UInt:
                         case dataType.Float:
-                        case dataType.Double:
+                        case dataType.UFloat:
                             // Numeric parameters are saved in device units, formatted in the
                             // current culture; loading accepts either '.' or ','.
                             IniFile.WriteValue(PD.name, Convert.ToString(PD.dValue));
@@ -624,10 +624,10 @@ namespace P2x
                         {
                         switch (PD.type)
                         {
-                            case dataType.Boolean:
-                            case dataType.Integer:
+                            case dataType.Int:
+                            case dataType.UInt:
                             case dataType.Float:
-                            case dataType.Double:
+                            case dataType.UFloat:
                                 S = S.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
                                 S = S.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
                                 PD.dValue = Convert.ToDouble(S);

@@ -1,4 +1,3 @@
-using MyLib;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -7,7 +6,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Xsl;
-using cybezo;
 
 namespace P2x
 {

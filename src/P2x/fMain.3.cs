@@ -960,6 +960,7 @@ namespace P2x
 			Port.Parameter.SetUnit("LVF_Inc", "0");
 			ReSet_LVF(false);
 			P2x.Properties.Settings.Default.Save();
+			SetPFormat();
 			Port.Parameter.SetStringValuesFromDouble();
 			RefreshObjects(this);
 		}

@@ -9,6 +9,7 @@ namespace SpPerfChart
   {
     Disabled,
     Simple,
+    Queue,
     SynchronizedAverage,
     SynchronizedSum
   }

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace P2x.Properties
 {
   [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
-  internal sealed class Settings : ApplicationSettingsBase
+  internal sealed partial class Settings : ApplicationSettingsBase
   {
     private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
 
