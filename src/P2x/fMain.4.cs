@@ -274,9 +274,7 @@ namespace P2x
                 UnitD.Items.Remove("ft³/h");
                 bSend.Enabled = false;
                 gbRelai2.Enabled = true;
-                // Form.ActiveForm is null when the form is not the active window, so this title
-                // update depends on the window having focus.
-                Form.ActiveForm.Text = "P2x";
+                this.Text = "P2x";
                 P2xVersion = 0;
                 RefreshObjects(this);
             }
@@ -420,7 +418,7 @@ namespace P2x
                             if ((P2xVersion >= 2.13 && P2xVersion < 3) || P2xVersion >= 4)
                             {
                                 Port.Init(P2x.Properties.Settings.Default.ComPort, 50, RS232_Timeout, 27);
-                                Form.ActiveForm.Text = Gerät;
+                                this.Text = Gerät;
                             }
                             //RFilter1 RFilter  ab Revision
                             if ((P2xVersion >= 2.14 && P2xVersion < 3) || P2xVersion >= 4)
@@ -439,7 +437,7 @@ namespace P2x
                             if ((P2xVersion >= 3 && P2xVersion < 4)) // P26LVF
                             {
                                 LVF_state(true);
-                                Form.ActiveForm.Text = "P26_LVF";
+                                this.Text = "P26_LVF";
                                 Port.Parameter.SetSyncMode("Code", false);
                                 Port.Parameter.SetSyncMode("RFilter1", true);
                                 Port.Parameter.SetSyncMode("RFilter2", true);

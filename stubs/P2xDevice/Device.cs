@@ -25,6 +25,7 @@ namespace P2xDevice
         private volatile bool stop;
 
         public Dictionary<string, string> Table = new Dictionary<string, string>();
+        public readonly List<string> Log = new List<string>();
 
         public Device(IEnumerable<string> settings)
         {
@@ -68,6 +69,8 @@ namespace P2xDevice
                         continue;
                     }
                     string answer = Answer(command);
+                    lock (Log)
+                        Log.Add(command);
                     Console.WriteLine(command + " -> " + answer);
                     port.Write(answer + "\r");
                 }
@@ -111,7 +114,7 @@ namespace P2xDevice
 
         private string Read(string name)
         {
-            string value, code = null;
+            string value, code;
             if (name.StartsWith("LVF_Code"))
             {
                 // Entering the code: status character 0 tells whether it was the stored one.

@@ -27,6 +27,8 @@ namespace P2x.Tests
 
         public Line(bool withDevice, params string[] settings)
         {
+            File.Delete(PortName);
+            File.Delete(DeviceEnd);
             socat = Process.Start(new ProcessStartInfo("socat",
                 "pty,raw,echo=0,link=" + PortName + " pty,raw,echo=0,link=" + DeviceEnd) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(PortName) && File.Exists(DeviceEnd)); i++)
@@ -56,7 +58,7 @@ namespace P2x.Tests
                 Device.Stop();
                 thread.Join();
             }
-            socat.Kill();
+            Process.Start("kill", socat.Id.ToString()).WaitForExit();
             socat.WaitForExit();
         }
     }
@@ -134,6 +136,15 @@ namespace P2x.Tests
             c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
         }
 
+        // Lets the window run until the condition holds (at most five seconds).
+        public static bool WaitFor(Func<bool> condition)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition() && sw.ElapsedMilliseconds < 5000)
+                Pump(20);
+            return condition();
+        }
+
         public static void Pump(int ms)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -161,6 +172,7 @@ namespace P2x.Tests
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
         private readonly Queue<string> codes = new Queue<string>();
+        private readonly Queue<KeyValuePair<FileDialog, string>> files = new Queue<KeyValuePair<FileDialog, string>>();
         private Form seen;
         public readonly List<string> Shown = new List<string>();
 
@@ -177,6 +189,12 @@ namespace P2x.Tests
                 codes.Enqueue(a);
         }
 
+        // The file to choose in the next file dialog.
+        public void File(FileDialog dialog, string path)
+        {
+            files.Enqueue(new KeyValuePair<FileDialog, string>(dialog, path));
+        }
+
         private void Tick(object sender, EventArgs e)
         {
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
@@ -186,6 +204,14 @@ namespace P2x.Tests
                 return;
             }
             seen = null;
+            if (files.Count > 0)
+            {
+                KeyValuePair<FileDialog, string> file = files.Dequeue();
+                FileDialog fd = file.Key;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd)).Text = file.Value;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd)).PerformClick();
+                return;
+            }
             Control[] box = dialog.Controls.Find("PW_TextBox", false);
             if (box.Length == 0)
             {
