@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +77,16 @@ namespace P2x.Tests
                 app.Get<ComboBox>("UnitD").SelectedIndex = 10;
                 Assert.True(app.Get<ToolStripMenuItem>("tsmiViewVSm3_h").Checked);
                 Assert.Equal("Volumenstr. bei max. Skalierwert [m³/h]", app.Text("lScalVS").Trim());
+            }
+        }
+
+        [Fact]
+        public void HelpShipsBesideTheProgramAndTheVersionItemShowsTheVersion()
+        {
+            using (App app = new App())
+            {
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(fMain).Assembly.Location), "Help.html")));
+                Assert.Equal("Ver. 5.11", app.Get<ToolStripMenuItem>("tsmiVersionSoftware").Text.Trim());
             }
         }
     }
