@@ -102,6 +102,7 @@ namespace P2x
       this.PW_TextBox.PasswordChar = '*';
       this.PW_TextBox.Size = new Size(38, 23);
       this.PW_TextBox.TabIndex = 3;
+      this.PW_TextBox.KeyPress += new KeyPressEventHandler(this.PW_TextBox_KeyPress);
       base.AutoScaleDimensions = new SizeF(6f, 13f);
       base.AutoScaleMode = AutoScaleMode.Font;
       base.BackgroundImageLayout = ImageLayout.Zoom;

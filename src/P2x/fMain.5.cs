@@ -597,7 +597,7 @@ namespace P2x
             Port.Parameter.SetLVFMode("LVF_Unit", State);
 
             Port.Parameter.SetLVFMode("LVF", State);
-            Port.Parameter.SetLVFMode("LVF_State", State);
+            Port.Parameter.SetLVFMode("LVF_Stat", State);
 
             Port.Parameter.SetSyncMode("LVF_Inc", State);
             Port.Parameter.SetSyncMode("LVF_Mode", State);
@@ -609,7 +609,7 @@ namespace P2x
             Port.Parameter.SetSyncMode("LVF_Unit", State);
 
             Port.Parameter.SetSyncMode("LVF", State);
-            Port.Parameter.SetSyncMode("LVF_State", State);
+            Port.Parameter.SetSyncMode("LVF_Stat", State);
 
             // Code sync is the opposite of LVF: it is on only when the LVF parameters are off.
             Port.Parameter.SetSyncMode("Code", !State);
