@@ -24,7 +24,7 @@ namespace P2xDevice
         private readonly Dictionary<string, string> factory = new Dictionary<string, string>();
         private volatile bool stop;
 
-        public Dictionary<string, string> Table = new Dictionary<string, string>();
+        public readonly Dictionary<string, string> Table = new Dictionary<string, string>();
         public readonly List<string> Log = new List<string>();
 
         public Device(IEnumerable<string> settings)
@@ -38,7 +38,14 @@ namespace P2xDevice
                 else
                     factory[name] = value;
             }
-            Table = new Dictionary<string, string>(factory);
+            FactoryValues();
+        }
+
+        private void FactoryValues()
+        {
+            Table.Clear();
+            foreach (KeyValuePair<string, string> entry in factory)
+                Table.Add(entry.Key, entry.Value);
         }
 
         public static void Main(string[] args)
@@ -86,39 +93,52 @@ namespace P2xDevice
         {
             lock (Table)
             {
-                if (command.StartsWith("?"))
-                    return Read(command.Substring(1));
-                if (command.StartsWith(">"))
-                    return Write(command.Substring(1));
-                switch (command)
+                try
                 {
-                    case "MZ":
-                        Table["IP"] = "0";
-                        return "OK";
-                    case "MTeach":
-                        char[] st = Table["ST"].ToCharArray();
-                        st[7] = st[7] == '1' ? '0' : '1';
-                        Table["ST"] = new string(st);
-                        return "ST " + Table["ST"];
-                    case "RecallWE":
-                        Table = new Dictionary<string, string>(factory);
-                        return "OK";
-                    case "SaveSet":
-                        return "OK";
-                    case "Rev":
-                        return Table.ContainsKey("Rev") ? Table["Rev"] : "Err";
+                    return Execute(command);
                 }
-                return "Err";
+                catch (KeyNotFoundException)
+                {
+                    // A value that was set empty at start is unknown to the device.
+                    return "Err";
+                }
             }
+        }
+
+        private string Execute(string command)
+        {
+            if (command.StartsWith("?"))
+                return Read(command.Substring(1));
+            if (command.StartsWith(">"))
+                return Write(command.Substring(1));
+            switch (command)
+            {
+                case "MZ":
+                    Table["IP"] = "0";
+                    return "OK";
+                case "MTeach":
+                    char[] st = Table["ST"].ToCharArray();
+                    st[7] = st[7] == '1' ? '0' : '1';
+                    Table["ST"] = new string(st);
+                    return "ST " + Table["ST"];
+                case "RecallWE":
+                    FactoryValues();
+                    return "OK";
+                case "SaveSet":
+                    return "OK";
+                case "Rev":
+                    return Table.ContainsKey("Rev") ? Table["Rev"] : "Err";
+            }
+            return "Err";
         }
 
         private string Read(string name)
         {
-            string value, code;
+            string value;
             if (name.StartsWith("LVF_Code"))
             {
                 // Entering the code: status character 0 tells whether it was the stored one.
-                code = name.Substring(8).Trim();
+                string code = name.Substring(8).Trim();
                 SetStat(code == Table["LVF_Code"]);
                 return "LVF " + code;
             }

@@ -99,11 +99,6 @@ namespace P2x.Tests
             return Get<Control>(control).Text;
         }
 
-        public void Call(string method)
-        {
-            typeof(fMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { Form, EventArgs.Empty });
-        }
-
         public void Click(string name)
         {
             object item = Get<object>(name);
