@@ -12,14 +12,6 @@ namespace P2x.Tests
             return new Line(new[] { "Rev=P26 Rev: 3.10", "UnitD=10", "LVF=123", "Betrieb=42" }.Concat(settings).ToArray());
         }
 
-        private static App Connected()
-        {
-            App app = new App();
-            app.Click("bConnect");
-            Assert.True(app.Form.Port.InitOK);
-            return app;
-        }
-
         private static bool CodeEntered(Line line)
         {
             return line["LVF_Stat"][0] == '1';
@@ -29,7 +21,7 @@ namespace P2x.Tests
         public void ConnectShowsTheMeterWithConsumptionAndHours()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 Assert.Equal("P26_LVF", app.Form.Text);
                 Assert.True(app.Get<GroupBox>("gbLVF").Visible);
@@ -46,7 +38,7 @@ namespace P2x.Tests
         public void EditingAsksForTheCodeAndWritesOnlyWithTheRightOne()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Dialogs.Answer("9999");
@@ -64,7 +56,7 @@ namespace P2x.Tests
         public void StoreWithTheCodeWritesTheMeterSettingsAndLeavesCodeMode()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Get<TextBox>("LVF_Puls").Text = "200";
@@ -85,7 +77,7 @@ namespace P2x.Tests
         public void ChangeCodeTakesOldThenNewCode()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 app.Dialogs.Answer("1111");
                 app.Click("bChg_Code");
@@ -106,7 +98,7 @@ namespace P2x.Tests
         public void ResetSumKeepsTheFormerSumAndRecallBringsItBack()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Dialogs.Answer("1234");
@@ -127,7 +119,7 @@ namespace P2x.Tests
         public void PulseOutputTakesARelayAndOffFreesIt()
         {
             using (Line line = Device3())
-            using (App app = Connected())
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Dialogs.Answer("1234");
@@ -149,7 +141,7 @@ namespace P2x.Tests
         {
             using (Line line = Device3())
             {
-                using (App app = Connected())
+                using (App app = App.Connected())
                 {
                     app.Dialogs.Answer("1234");
                     app.Click("bLRcl");

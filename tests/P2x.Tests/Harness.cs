@@ -89,6 +89,15 @@ namespace P2x.Tests
             Pump(200);
         }
 
+        // The window connected to the device on the line, as after clicking Connect.
+        public static App Connected()
+        {
+            App app = new App();
+            app.Click("bConnect");
+            Xunit.Assert.True(app.Form.Port.InitOK);
+            return app;
+        }
+
         public T Get<T>(string name)
         {
             return (T)typeof(fMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);

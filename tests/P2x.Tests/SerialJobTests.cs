@@ -10,14 +10,6 @@ namespace P2x.Tests
 {
     public class SerialJobTests
     {
-        private static App Connected(Line line)
-        {
-            App app = new App();
-            app.Click("bConnect");
-            Assert.True(app.Form.Port.InitOK, string.Join("|", app.Dialogs.Shown) + " / " + string.Join("|", line.Device.Log));
-            return app;
-        }
-
         private static bool Sent(Line line, string command)
         {
             lock (line.Device.Log)
@@ -28,7 +20,7 @@ namespace P2x.Tests
         public void ConnectReadsTheDeviceAndDisconnectCloses()
         {
             using (Line line = new Line())
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 ToolStripStatusLabel status = app.Get<ToolStripStatusLabel>("tsslStatus");
                 Assert.Equal("Verbunden mit P2x", status.Text.Trim());
@@ -64,7 +56,7 @@ namespace P2x.Tests
         public void ConnectToOldFirmwareTeachesAndLeavesTeachMode()
         {
             using (Line line = new Line("DMB=", "Rev=P26 Rev: 2.10"))
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 Assert.Equal(2, line.Device.Log.Count(c => c == "MTeach"));
                 Assert.Equal("00000000", line["ST"]);
@@ -76,7 +68,7 @@ namespace P2x.Tests
         public void LiveReadingShowsValueOutputChartAndLog()
         {
             using (Line line = new Line("IP=50", "ScalO=100"))
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Get<CheckBox>("cbLogActive").Checked = true;
@@ -114,7 +106,7 @@ namespace P2x.Tests
         public void LoadFillsTheFieldsAndFactorySettingsResetFirst()
         {
             using (Line line = new Line("Filter=300", "PRelai1=250", "Lang=1", "Kontrast=20"))
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 Assert.Equal("300", app.Text("Filter"));
@@ -135,7 +127,7 @@ namespace P2x.Tests
         public void StoreWritesEveryFieldAndMarksOutOfRangeRed()
         {
             using (Line line = new Line())
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Get<TextBox>("ScalO").Text = "800";
@@ -158,7 +150,7 @@ namespace P2x.Tests
         public void EditingOneValueWritesItAtOnce()
         {
             using (Line line = new Line())
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 app.Click("bLoad");
                 app.Choose("OVP", 1);
@@ -188,7 +180,7 @@ namespace P2x.Tests
         public void ZeroPointZeroesTheReading()
         {
             using (Line line = new Line())
-            using (App app = Connected(line))
+            using (App app = App.Connected())
             {
                 app.Click("bMZ");
                 Assert.Equal("0", line["IP"]);
@@ -201,7 +193,7 @@ namespace P2x.Tests
         {
             using (Line line = new Line())
             {
-                App app = Connected(line);
+                App app = App.Connected();
                 app.Form.Close();
                 Assert.False(app.Form.Port.InitOK);
                 Assert.False(((System.IO.Ports.SerialPort)typeof(clsHWserial).GetField("serPort", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app.Form.Port)).IsOpen);
