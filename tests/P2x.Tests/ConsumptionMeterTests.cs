@@ -68,7 +68,7 @@ namespace P2x.Tests
                 app.Dialogs.Answer("1234");
                 app.Click("bSend");
                 Assert.Equal("200", line["LVF_Puls"]);
-                Assert.True(line.Device.Log.Contains("SaveSet"));
+                Assert.True(line.Sent("SaveSet"));
                 Assert.False(CodeEntered(line));
             }
         }

@@ -51,6 +51,13 @@ namespace P2x.Tests
             get { lock (Device.Table) return Device.Table[name]; }
         }
 
+        // Whether the device got this command.
+        public bool Sent(string command)
+        {
+            lock (Device.Log)
+                return Device.Log.Contains(command);
+        }
+
         public void Dispose()
         {
             if (Device != null)

@@ -10,12 +10,6 @@ namespace P2x.Tests
 {
     public class SerialJobTests
     {
-        private static bool Sent(Line line, string command)
-        {
-            lock (line.Device.Log)
-                return line.Device.Log.Contains(command);
-        }
-
         [Fact]
         public void ConnectReadsTheDeviceAndDisconnectCloses()
         {
@@ -118,7 +112,7 @@ namespace P2x.Tests
                     line.Device.Table["Filter"] = "500";
                 app.Get<CheckBox>("cbLoadWE").Checked = true;
                 app.Click("bLoad");
-                Assert.True(Sent(line, "RecallWE"));
+                Assert.True(line.Sent("RecallWE"));
                 Assert.Equal("300", app.Text("Filter"));
             }
         }
@@ -137,7 +131,7 @@ namespace P2x.Tests
                 Assert.Equal("800", line["ScalO"]);
                 Assert.Equal("300", line["PRelai2"]);
                 Assert.Equal("3", line["DAC Out"]);
-                Assert.True(Sent(line, "SaveSet"));
+                Assert.True(line.Sent("SaveSet"));
                 Assert.NotEqual(Color.Red, app.Get<TextBox>("Filter").BackColor);
 
                 app.Get<TextBox>("Filter").Text = "10";
@@ -155,7 +149,7 @@ namespace P2x.Tests
                 app.Click("bLoad");
                 app.Choose("OVP", 1);
                 Assert.Equal("1", line["OVP"]);
-                Assert.True(Sent(line, "MZ"));
+                Assert.True(line.Sent("MZ"));
                 app.Enter("PRelai1", "300");
                 Assert.Equal("300", line["PRelai1"]);
                 Assert.Equal(Color.White, app.Get<TextBox>("PRelai1").BackColor);
