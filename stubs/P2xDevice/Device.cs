@@ -3,6 +3,7 @@
 // values in device units and answers one line (ending in CR) to each command line (ending in CR LF).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 
@@ -144,9 +145,19 @@ namespace P2xDevice
             }
             if (name == "LVF_Rel")
                 return "LVF_Rel " + (Table["RRelai1"] == "2" ? 1 : Table["RRelai2"] == "2" ? 2 : 0);
+            // Firmware below 2.18 gives its range only in teach mode (ST character 7 is '1').
+            if (name == "DMB" && Revision() < 2.18 && Table["ST"][7] != '1')
+                return "Err";
             if (!Table.TryGetValue(name, out value))
                 return "Err";
             return name == "Rev" ? value : Reply(name) + " " + value;
+        }
+
+        // The number after the colon of Rev, e.g. 2.10 of "P26 Rev: 2.10".
+        private double Revision()
+        {
+            string rev = Table["Rev"];
+            return double.Parse(rev.Substring(rev.IndexOf(':') + 1), CultureInfo.InvariantCulture);
         }
 
         private string Write(string command)

@@ -49,12 +49,14 @@ namespace P2x.Tests
         [Fact]
         public void ConnectToOldFirmwareTeachesAndLeavesTeachMode()
         {
-            using (Line line = new Line("DMB=", "Rev=P26 Rev: 2.10"))
+            using (Line line = new Line("Rev=P26 Rev: 2.10"))
             using (App app = App.Connected())
             {
-                Assert.Equal(2, line.Device.Log.Count(c => c == "MTeach"));
+                lock (line.Device.Log)
+                    Assert.Equal(2, line.Device.Log.Count(c => c == "MTeach"));
                 Assert.Equal("00000000", line["ST"]);
-                Assert.Equal("Unten [Pa]", app.Text("lScalU").Trim());
+                Assert.Equal("Unten [Pa] (-1200,0 .. 1200,0)", app.Text("lScalU").Trim());
+                Assert.Equal("Hysterese [Pa] (0,0 .. 1200,0)", app.Text("lHRelai1").Trim());
             }
         }
 
