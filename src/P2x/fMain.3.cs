@@ -516,6 +516,7 @@ namespace P2x
 					if (Port.Parameter.GetError("LVF_Unit") == parameterError.None && Port.Parameter.GetError("LVF") == parameterError.None)
 					{
 						LVF_Ist = Port.Parameter.GetValue("LVF");
+						LVF_Ist = LVF_Ist.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
 						LVF_Ist = LVF_Ist.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
 						Istwerttemp = Convert.ToDouble(LVF_Ist);
 						// A zero total while mode 0 is selected leaves the unit selectable.

@@ -1518,8 +1518,6 @@ namespace P2x
             this.LVF_Alt.Name = "LVF_Alt";
             this.LVF_Alt.Size = new System.Drawing.Size(140, 20);
             this.LVF_Alt.TabIndex = 13;
-            this.LVF_Alt.Leave += new System.EventHandler(this.Para_Leave);
-            this.LVF_Alt.TextChanged += new System.EventHandler(this.Para_TextChanged);
             // 
             // LVF_ms_1
             // 

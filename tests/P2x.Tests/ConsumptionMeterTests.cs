@@ -97,21 +97,28 @@ namespace P2x.Tests
         [Fact]
         public void ResetSumKeepsTheFormerSumAndRecallBringsItBack()
         {
-            using (Line line = Device3())
+            using (Line line = Device3("LVF=123456789.4"))
             using (App app = App.Connected())
             {
                 app.Click("bLoad");
+                Assert.True(App.WaitFor(() => app.Text("lLVF") == "123456789 m³"));
                 app.Dialogs.Answer("1234");
                 app.Click("bLClr");
                 Assert.Equal("0", line["LVF"]);
-                Assert.Equal("123", app.Text("LVF_Alt"));
+                Assert.Equal("123456789,4", app.Text("LVF_Alt"));
                 Assert.True(App.WaitFor(() => app.Text("lLVF") == "0 m³"));
                 Assert.False(CodeEntered(line));
 
+                // The former sum is only shown: leaving it asks for no code and writes nothing.
+                int shown = app.Dialogs.Shown.Count;
+                App.Raise(app.Get<TextBox>("LVF_Alt"), "OnLeave");
+                App.Pump(300);
+                Assert.Equal(shown, app.Dialogs.Shown.Count);
+
                 app.Dialogs.Answer("1234");
                 app.Click("bLRcl");
-                Assert.Equal("123", line["LVF"]);
-                Assert.True(App.WaitFor(() => app.Text("lLVF") == "123 m³"));
+                Assert.Equal("123456789.4", line["LVF"]);
+                Assert.True(App.WaitFor(() => app.Text("lLVF") == "123456789 m³"));
             }
         }
 
@@ -143,8 +150,6 @@ namespace P2x.Tests
             {
                 using (App app = App.Connected())
                 {
-                    app.Dialogs.Answer("1234");
-                    app.Click("bLRcl");
                     app.Dialogs.Answer("1234");
                     app.Enter("PRelai1", "300");
                     Assert.True(CodeEntered(line));

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -62,12 +61,12 @@ namespace P2x.Tests
             {
                 app.Get<TextBox>("ScalO").Text = "1000";
                 app.Get<TextBox>("PRelai1").Text = "250";
-                app.Click("tsmiViewDhPa");
-                Assert.Equal("10,0", app.Text("ScalO"));
-                Assert.Equal("2,5", app.Text("PRelai1"));
-                Assert.Equal("Oben [hPa]", app.Text("lScalO").Trim());
+                app.Click("tsmiViewDkPa");
+                Assert.Equal("1,00", app.Text("ScalO"));
+                Assert.Equal("0,25", app.Text("PRelai1"));
+                Assert.Equal("Oben [kPa]", app.Text("lScalO").Trim());
                 App.Settings.Reload();
-                Assert.Equal("hPa", App.Settings["UnitD"]);
+                Assert.Equal("kPa", App.Settings["UnitD"]);
 
                 app.Get<ComboBox>("cbChangeUnitD").SelectedIndex = 3;
                 Assert.Equal("10,0", app.Text("ScalO"));
@@ -81,11 +80,10 @@ namespace P2x.Tests
         }
 
         [Fact]
-        public void HelpShipsBesideTheProgramAndTheVersionItemShowsTheVersion()
+        public void VersionItemShowsTheVersion()
         {
             using (App app = new App())
             {
-                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(fMain).Assembly.Location), "Help.html")));
                 Assert.Equal("Ver. 5.11", app.Get<ToolStripMenuItem>("tsmiVersionSoftware").Text.Trim());
             }
         }

@@ -84,9 +84,12 @@ namespace P2x.Tests
 
                 string file = Path.Combine(Path.GetTempPath(), "p2x-log-" + System.Guid.NewGuid() + ".txt");
                 app.Get<TabControl>("tcMain").SelectedIndex = 2;
+                app.Get<CheckBox>("cbLogActive").Checked = false;
                 app.Dialogs.File(app.Get<SaveFileDialog>("sfd"), file);
                 app.Click("bLogSave");
-                Assert.Equal(log.Items.Cast<string>().Take(File.ReadAllLines(file).Length), File.ReadAllLines(file));
+                string[] saved = File.ReadAllLines(file);
+                Assert.NotEmpty(saved);
+                Assert.Equal(log.Items.Cast<string>(), saved);
                 app.Get<Button>("bLogClear").PerformClick();
                 Assert.Empty(log.Items);
 
