@@ -348,15 +348,15 @@ namespace SpPerfChart
         private int CalcVerticalPosition(decimal value)
         {
             // Maps a value to a y pixel; y grows downward, so larger values get smaller y.
-            // Absolute: Height 100, value 50 gives 100-50-16 = 34. Relative: min maps to Height-16
-            // and max to 16 (Height 87: 71 and 16). Relative mode needs max != min, which
-            // DrawChart ensures.
+            // Both modes map onto Height-16 (0 or min) up to 16 (100 or max): absolute with Height
+            // 100 puts 50 at 100-34-16 = 50, relative with Height 87 puts min at 71 and max at 16.
+            // Relative mode needs max != min, which DrawChart ensures.
             decimal positionValue = 0;
 
             if (this.scaleMode == ScaleMode.Absolute)
             {
                 // in absolute mode its always 1 to 100.
-                positionValue = (value * this.Height) / 100;
+                positionValue = (value * (this.Height - (2 * MIN_MAX_VALUE_SPACE))) / 100;
             }
             else if (scaleMode == ScaleMode.Relative)
             {
@@ -480,6 +480,8 @@ namespace SpPerfChart
 
                 SolidBrush textBrush_max = new SolidBrush(this.perfChartStyle.ChartLinePen.Color);
                 g.DrawString(this.currentMinValue.ToString()+ " " + DisplayUnit, this.Font, textBrush_max, (float)4, this.Height - 14);
+                textBrush_min.Dispose();
+                textBrush_max.Dispose();
             }
 
 
