@@ -43,8 +43,9 @@ namespace P2x
     private void button1_Click(object sender, EventArgs e)
     {
       // With mask "0000" the text may hold fewer than four digits if the operator leaves positions
-      // empty.
-      this.mainForm.Port.Parameter.SetValue("LVF_Code_out", this.PW_TextBox.Text);
+      // empty. A hidden box takes no code, so OK then only closes the dialog.
+      if (this.PW_TextBox.Visible)
+        this.mainForm.Port.Parameter.SetValue("LVF_Code_out", this.PW_TextBox.Text);
       this.Close();
     }
 

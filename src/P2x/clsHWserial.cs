@@ -28,6 +28,9 @@ namespace P2x
         private System.Threading.Timer tRefresh;
         public bool timerActive;
         private bool timerWait;
+        // Held while a refresh pass is claimed, and by a foreground call from its wait until it
+        // has set timerWait, so that only one of them talks on the port.
+        private readonly object flagLock = new object();
         private int bufferSize;
         public bool InitOK;
         public bool ConnectionLost;
@@ -153,8 +156,16 @@ namespace P2x
             // read parameters
             if (this.serPort.IsOpen && this.InitOK)
             {
-                // set timer flags
-                this.timerActive = true;
+                // set timer flags; checked again under flagLock in case a foreground call has
+                // just set timerWait
+                lock (this.flagLock)
+                {
+                    if ((this.timerActive == true) || (this.timerWait == true) || No_Refresh)
+                    {
+                        return;
+                    }
+                    this.timerActive = true;
+                }
               
                 // read parameters
                 for (int i = 0; i < this.Parameter.Parameter.Count; i++)
@@ -288,8 +299,8 @@ namespace P2x
                                 case dataType.UFloat:
                                     // Both '.' and ',' become the culture's separator, so "12.5"
                                     // and "12,5" both parse as 12.5 in any culture.
-                                    readStr = readStr.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-                                    readStr = readStr.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+                                    readStr = readStr.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                                    readStr = readStr.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     this.Parameter.Parameter[ParameterIndex].dValue = System.Convert.ToDouble(readStr);
                                     break;
                                 default:
@@ -348,15 +359,18 @@ namespace P2x
         public bool ReadParameter(string Name)
         {
             // wait until cyclic timer is ready
-            while (this.timerActive)
+            lock (this.flagLock)
             {
-                // Wait for the cyclic pass to end, then set timerWait so the timer skips its
-                // passes until this read is done.
-                Application.DoEvents();
-            }
+                while (this.timerActive)
+                {
+                    // Wait for the cyclic pass to end, then set timerWait so the timer skips its
+                    // passes until this read is done.
+                    Application.DoEvents();
+                }
 
-            // suspend cyclic timer
-            this.timerWait = true;
+                // suspend cyclic timer
+                this.timerWait = true;
+            }
 
             // read parameter
             bool b=ReadParameter(this.Parameter.GetIndex(Name));
@@ -379,13 +393,16 @@ namespace P2x
             Cursor.Current = Cursors.WaitCursor;
 
             // wait until cyclic timer is ready
-            while (this.timerActive)
+            lock (this.flagLock)
             {
-                Application.DoEvents();
-            }
+                while (this.timerActive)
+                {
+                    Application.DoEvents();
+                }
 
-            // suspend cyclic timer
-            this.timerWait = true;
+                // suspend cyclic timer
+                this.timerWait = true;
+            }
 
             // read parameters
             for (int i = 0; i < this.Parameter.Parameter.Count; i++)
@@ -445,13 +462,16 @@ namespace P2x
             Cursor.Current = Cursors.WaitCursor;
 
             // wait until cyclic timer is ready
-            while (this.timerActive)
+            lock (this.flagLock)
             {
-                Application.DoEvents();
-            }
+                while (this.timerActive)
+                {
+                    Application.DoEvents();
+                }
 
-            // suspend cyclic timer
-            this.timerWait = true;
+                // suspend cyclic timer
+                this.timerWait = true;
+            }
 
             // write parameters
             for (int i = 0; i < this.Parameter.Parameter.Count; i++)
@@ -468,8 +488,7 @@ namespace P2x
                         (Parameter.Parameter[i].isLVFParameter == true && LVF_Stat_arr[0]=='1' ))
                     {
 
-                        b = parameterError.None;
-
+                        // After a timeout the rest are not tried and get its error.
                         if (b == parameterError.ReadTimeout)
                         {
                             Parameter.Parameter[i].error = b;
@@ -480,12 +499,13 @@ namespace P2x
                             // write parameter
                             if (!WriteParameter(i))
                             {
-                                b = Parameter.Parameter[i].error;
-
-                                // A failed write is retried once after 20 ms.
+                                // A failed write is retried once after 20 ms; if that fails too,
+                                // its error is the result.
                                 System.Threading.Thread.Sleep(20);
-                                b = parameterError.None;
-                                this.WriteParameter(i);
+                                if (!this.WriteParameter(i))
+                                {
+                                    b = Parameter.Parameter[i].error;
+                                }
                             }
                         }
                     }
@@ -530,7 +550,7 @@ namespace P2x
             string answer = "";
 
             // comma separator
-            char com = Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+            char com = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             
             if (!this.InitOK)
             {
@@ -586,8 +606,9 @@ namespace P2x
                                 break;
                         }
 
-                        // Example: 3.14159265 is sent as "3.141592".
-                        if (writeValue.Length > 8)
+                        // Only decimals are cut: 3.14159265 is sent as "3.141592", while a
+                        // longer whole part or an exponent form is sent as it is.
+                        if (writeValue.Length > 8 && writeValue.IndexOf('.') >= 0 && writeValue.IndexOf('.') < 8 && !writeValue.Contains("E"))
                         {
                             writeValue = writeValue.Substring(0, 8);
                         }
@@ -663,53 +684,61 @@ namespace P2x
                             writeValue != ""
                             && Parameter.Parameter[ParameterIndex].checkWriteAnswer)
                         {
-                            // apply scaling factor (divide)
-                            switch (this.Parameter.Parameter[ParameterIndex].type)
+                            try
                             {
-                                case dataType.Int:
-                                case dataType.UInt:
-                                case dataType.Float:
-                                case dataType.UFloat:
-                                    answer = answer.Trim();
-                                    answer = answer.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-                                    answer = answer.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-                                    answer = System.Convert.ToString(System.Convert.ToDouble(answer));
-                                    break;
-                                default:
-                                    break;
-                            }
+                                // apply scaling factor (divide)
+                                switch (this.Parameter.Parameter[ParameterIndex].type)
+                                {
+                                    case dataType.Int:
+                                    case dataType.UInt:
+                                    case dataType.Float:
+                                    case dataType.UFloat:
+                                        answer = answer.Trim();
+                                        answer = answer.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                                        answer = answer.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                                        answer = System.Convert.ToString(System.Convert.ToDouble(answer));
+                                        break;
+                                    default:
+                                        break;
+                                }
                     
-                            // write back checking
-                            if (answer.IndexOf(com) >= 0)
-                            {
-                                // Readback tolerance follows the decimals echoed back. "12.34"
-                                // gives factor 100, so a dValue of 12.3449 is compared as 12.34
-                                // and must match within 0.02. Without a decimal separator the
-                                // factor is 1 and the tolerance is 2.0.
-                                scaleFactorWrite = System.Convert.ToInt32(
-                                            Math.Pow(10, answer.Length - answer.IndexOf(com) - 1));
-                            }
-                            if (Math.Abs(System.Convert.ToDouble(answer) -
-                                        Math.Round((this.Parameter.Parameter[ParameterIndex].dValue * scaleFactorWrite)) / scaleFactorWrite) >
-                                        2.0 / scaleFactorWrite)
-                            {
-                                bEx = false;
-                            }
+                                // write back checking
+                                if (answer.IndexOf(com) >= 0)
+                                {
+                                    // Readback tolerance follows the decimals echoed back. "12.34"
+                                    // gives factor 100, so a dValue of 12.3449 is compared as 12.34
+                                    // and must match within 0.02. Without a decimal separator the
+                                    // factor is 1 and the tolerance is 2.0.
+                                    scaleFactorWrite = System.Convert.ToInt32(
+                                                Math.Pow(10, answer.Length - answer.IndexOf(com) - 1));
+                                }
+                                if (Math.Abs(System.Convert.ToDouble(answer) -
+                                            Math.Round((this.Parameter.Parameter[ParameterIndex].dValue * scaleFactorWrite)) / scaleFactorWrite) >
+                                            2.0 / scaleFactorWrite)
+                                {
+                                    bEx = false;
+                                }
 
-                            switch (this.Parameter.Parameter[ParameterIndex].type)
+                                switch (this.Parameter.Parameter[ParameterIndex].type)
+                                {
+                                    case dataType.Int:
+                                        answer = System.Convert.ToString(System.Convert.ToInt32(Parameter.ScaleIn(answer, ParameterIndex)));                                    
+                                        break;
+                                    case dataType.UInt:
+                                        answer = System.Convert.ToString(System.Convert.ToUInt32(Parameter.ScaleIn(answer, ParameterIndex)));
+                                        break;
+                                    case dataType.Float:
+                                    case dataType.UFloat:
+                                        answer = System.Convert.ToString(Parameter.ScaleIn(answer, ParameterIndex));
+                                        break;
+                                    default:
+                                        break;
+                                }
+                            }
+                            catch (Exception)
                             {
-                                case dataType.Int:
-                                    answer = System.Convert.ToString(System.Convert.ToInt32(Parameter.ScaleIn(answer, ParameterIndex)));                                    
-                                    break;
-                                case dataType.UInt:
-                                    answer = System.Convert.ToString(System.Convert.ToUInt32(Parameter.ScaleIn(answer, ParameterIndex)));
-                                    break;
-                                case dataType.Float:
-                                case dataType.UFloat:
-                                    answer = System.Convert.ToString(Parameter.ScaleIn(answer, ParameterIndex));
-                                    break;
-                                default:
-                                    break;
+                                // An echo that is no number fails the write.
+                                bEx = false;
                             }
                         }
 
@@ -736,15 +765,18 @@ namespace P2x
         public bool WriteParameter(string Name)
         {
             // wait until cyclic timer is ready
-            while (this.timerActive)
+            lock (this.flagLock)
             {
-                // Same pause protocol as ReadParameter(string): wait for the pass, hold timerWait,
-                // then release it.
-                Application.DoEvents();
-            }
+                while (this.timerActive)
+                {
+                    // Same pause protocol as ReadParameter(string): wait for the pass, hold timerWait,
+                    // then release it.
+                    Application.DoEvents();
+                }
 
-            // suspend cyclic timer
-            this.timerWait = true;
+                // suspend cyclic timer
+                this.timerWait = true;
+            }
 
             // write parameter
             bool b = WriteParameter(this.Parameter.GetIndex(Name));

@@ -347,8 +347,8 @@ namespace P2x
             S = S.Trim();
             // Both '.' and ',' are mapped to the culture separator, so either one is accepted; a
             // group separator in the input will make the parse fail.
-            S = S.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-            S = S.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+            S = S.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            S = S.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             try
             {
@@ -363,9 +363,9 @@ namespace P2x
             // makes the switch below discard it.
             Temp = ScaleOut(Temp, Index);
 
-            // The limits are compared in device units, because Temp has already been scaled. A max
-            // check that fails overrides an earlier min error.
-            if(Parameter[Index].checkMinMax){
+            // The limits are compared in device units, because Temp has already been scaled, and
+            // only for parsed input. A max check that fails overrides an earlier min error.
+            if(Parameter[Index].checkMinMax && Err == parameterError.None){
                  if (Temp < Parameter[Index].minValue)
                  {
                     Err = parameterError.MinErr;
@@ -628,8 +628,8 @@ namespace P2x
                             case dataType.UInt:
                             case dataType.Float:
                             case dataType.UFloat:
-                                S = S.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-                                S = S.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+                                S = S.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                                S = S.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                 PD.dValue = Convert.ToDouble(S);
 
                                 // @ 0.6.2 Prüfung auf Altfiles  vom scaleType -1,+1

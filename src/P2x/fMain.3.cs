@@ -222,6 +222,10 @@ namespace P2x
 							}
 						}
 					}
+					else if (nn != "")
+					{
+						cc.Name = nn;
+					}
 				}
 				else if (cc is ComboBox)
 				{
@@ -324,7 +328,7 @@ namespace P2x
 			string pp = "{0:G0}";
 			int ppp = 0;
             string sss = string.Format("{0:G0}", (Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].maxValue));
-			ppp = sss.LastIndexOf(Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+			ppp = sss.LastIndexOf(Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if ( ppp < 0)
 			{
 				ppp = sss.Length;
@@ -439,7 +443,7 @@ namespace P2x
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
 			// Zeitgeber für Refresh
-			char decsep = Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+			char decsep = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
 			double DoubleValue;
 			string Istwert = "";
 			string Ist_SoM = "";
@@ -516,8 +520,8 @@ namespace P2x
 					if (Port.Parameter.GetError("LVF_Unit") == parameterError.None && Port.Parameter.GetError("LVF") == parameterError.None)
 					{
 						LVF_Ist = Port.Parameter.GetValue("LVF");
-						LVF_Ist = LVF_Ist.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-						LVF_Ist = LVF_Ist.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+						LVF_Ist = LVF_Ist.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+						LVF_Ist = LVF_Ist.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 						Istwerttemp = Convert.ToDouble(LVF_Ist);
 						// A zero total while mode 0 is selected leaves the unit selectable.
 						// Otherwise the unit is locked and WE loading is blocked.
@@ -600,8 +604,8 @@ namespace P2x
 					{
 						// Both '.' and ',' are mapped to the culture separator, so either form
 						// from the device parses.
-						LVF_IstK = LVF_IstK.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-						LVF_IstK = LVF_IstK.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+						LVF_IstK = LVF_IstK.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+						LVF_IstK = LVF_IstK.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 						Istwerttemp = Convert.ToDouble(LVF_IstK);
 						lBetrieb_Ist.Text = Convert.ToInt32(Istwerttemp).ToString() + " h";
 					}
@@ -620,8 +624,8 @@ namespace P2x
 				Port.No_Refresh = false;
 				if (Port.Parameter.GetError("Einheit") == parameterError.None && Port.Parameter.GetError("IP") == parameterError.None)
 				{
-					IP_IstK = IP_IstK.Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-					IP_IstK = IP_IstK.Replace(",", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+					IP_IstK = IP_IstK.Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+					IP_IstK = IP_IstK.Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 					DoubleValue = Convert.ToDouble(IP_IstK);
 
 					if (P2_Einheit < UnitD.Items.Count)
@@ -680,17 +684,17 @@ namespace P2x
 							skalaOUT = 0;
 							try
 							{
-								// The '.' is replaced with ',' before conversion, so the parse
-								// follows the current culture. A FormatException leaves the
-								// default in place, while other exceptions are not caught.
-								minSkala = Convert.ToDouble(ScalU.Text.Replace(".", ","));
+								// '.' and ',' both become the culture's decimal separator before
+								// conversion, as the field may hold either. A FormatException
+								// leaves the default in place, while other exceptions are not caught.
+								minSkala = Convert.ToDouble(ScalU.Text.Replace(".", ",").Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 							}
 							catch (FormatException)
 							{
 							}
 							try
 							{
-								maxSkala = Convert.ToDouble(ScalO.Text.Replace(".", ","));
+								maxSkala = Convert.ToDouble(ScalO.Text.Replace(".", ",").Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 							}
 							catch (FormatException)
 							{
@@ -745,7 +749,7 @@ namespace P2x
 							maxSkala = 0;
 							try
 							{
-								maxSkala = Convert.ToDouble(ScalVS.Text.Replace(".", ","));
+								maxSkala = Convert.ToDouble(ScalVS.Text.Replace(".", ",").Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 							}
 							catch (FormatException)
 							{
@@ -790,7 +794,7 @@ namespace P2x
 							maxSkala = 0;
 							try
 							{
-								maxSkala = Convert.ToDouble(ScalMF.Text.Replace(".", ","));
+								maxSkala = Convert.ToDouble(ScalMF.Text.Replace(".", ",").Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 							}
 							catch (FormatException)
 							{
@@ -835,7 +839,7 @@ namespace P2x
 							maxSkala = 0;
 							try
 							{
-								maxSkala = Convert.ToDouble(ScalSG.Text.Replace(".", ","));
+								maxSkala = Convert.ToDouble(ScalSG.Text.Replace(".", ",").Replace(",", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 							}
 							catch (FormatException)
 							{
@@ -897,12 +901,12 @@ namespace P2x
 							if (LVF_Mode.SelectedIndex == 0)
 							{
 								lbLog.Items.Add((string.Format("{0:d}", now) + ";" + string.Format("{0:T}", now) + ";   "
-												 + Port.Parameter.GetDoubleValue("IP") + ";" + UnitD.Items[Convert.ToInt32(Port.Parameter.GetValue("Einheit"))].ToString()));
+												 + Port.Parameter.GetDoubleValue("IP") + ";" + UnitD.Items[P2_Einheit].ToString()));
 							}
 							else
 							{
 								lbLog.Items.Add((string.Format("{0:d}", now) + ";" + string.Format("{0:T}", now) + ";   "
-												 + Port.Parameter.GetDoubleValue("IP") + ";" + UnitD.Items[Convert.ToInt32(Port.Parameter.GetValue("Einheit"))].ToString()
+												 + Port.Parameter.GetDoubleValue("IP") + ";" + UnitD.Items[P2_Einheit].ToString()
 												 + ";" + Istwert + ";" + Ist_SoM));
 							}
 							if (lbLog.Items.Count > 0)

@@ -314,9 +314,10 @@ namespace P2x
                         {
                             Port.ReadParameter("ST");
                             // Bit 7 of the status string is polled and MTeach is written until it
-                            // turns '1', so the device is in teach mode before DMB is read; the
-                            // loop has no count limit and ends only on a status change.
-                            while (Port.Parameter.GetValue("ST")[7] == '0')
+                            // turns '1', so the device is in teach mode before DMB is read; both
+                            // loops end when the status cannot be read or after ten tries.
+                            int tries = 0;
+                            while (Port.Parameter.GetError("ST") == parameterError.None && Port.Parameter.GetValue("ST")[7] == '0' && tries++ < 10)
                             {
                                 Port.WriteParameter("MTeach");
                                 Port.ReadParameter("ST");
@@ -328,7 +329,8 @@ namespace P2x
                             // The second loop writes MTeach again until bit 7 returns to '0',
                             // leaving teach mode so the device is back in its normal state after
                             // the DMB read.
-                            while (Port.Parameter.GetValue("ST")[7] == '1')
+                            tries = 0;
+                            while (Port.Parameter.GetError("ST") == parameterError.None && Port.Parameter.GetValue("ST")[7] == '1' && tries++ < 10)
                             {
                                 Port.WriteParameter("MTeach");
                                 Port.ReadParameter("ST");
@@ -389,7 +391,7 @@ namespace P2x
 
                         if (Port.ReadParameter("Rev")) //Unit->Verson auslesen
                         {
-                            P2xVersion = Convert.ToDouble(Port.Parameter.GetValue("Rev").Remove(0, Port.Parameter.GetValue("Rev").IndexOf(":") + 2).Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator));
+                            P2xVersion = Convert.ToDouble(Port.Parameter.GetValue("Rev").Remove(0, Port.Parameter.GetValue("Rev").IndexOf(":") + 2).Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                             Gerät = Port.Parameter.GetValue("Rev");
                             if(Gerät.Contains("P29"))
                             {
@@ -512,7 +514,7 @@ namespace P2x
                             }
                             else
                             {
-                                P2xVersion = Convert.ToDouble(Port.Parameter.GetValue("Rev").Remove(0, Port.Parameter.GetValue("Rev").IndexOf(":") + 2).Replace(".", Application.CurrentCulture.NumberFormat.CurrencyDecimalSeparator));
+                                P2xVersion = Convert.ToDouble(Port.Parameter.GetValue("Rev").Remove(0, Port.Parameter.GetValue("Rev").IndexOf(":") + 2).Replace(".", Application.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                                 Port.Parameter.SetSyncMode("ARelai1", false);
                                 Port.Parameter.SetSyncMode("PRelai2", false);
                                 Port.Parameter.SetSyncMode("RRelai2", false);
@@ -645,13 +647,13 @@ namespace P2x
                 }
                 // LVF devices send only when LVF_Stat was read without error and bits 0 and 7 are
                 // both '1' (LVF in auto mode); other revisions skip this check.
-                if (Port.Parameter.GetError("LVF_Stat") == parameterError.None || P2xVersion < 3 || P2xVersion > 4)
+                if (Port.Parameter.GetError("LVF_Stat") == parameterError.None || P2xVersion < 3 || P2xVersion >= 4)
                 {
                     if (P2xVersion >= 3 && P2xVersion < 4)
                     {
                         Port.LVF_Stat_arr = Port.Parameter.GetValue("LVF_Stat").Substring(0, 8).ToCharArray();
                     }
-                    if ((Port.LVF_Stat_arr[0] == '1' && Port.LVF_Stat_arr[7] == '1') || (P2xVersion < 3 || P2xVersion > 4))
+                    if ((Port.LVF_Stat_arr[0] == '1' && Port.LVF_Stat_arr[7] == '1') || (P2xVersion < 3 || P2xVersion >= 4))
                     {
                         bChg_Code.Enabled = false;
                         bLClr.Enabled = false;
@@ -739,11 +741,11 @@ namespace P2x
             SetButtonState();
             Port.Parameter.SetSyncMode("Code", true);
             RefreshObjects(this);
-            bConnect.Text = Language.GetText("bDisconnect");
+            bConnect.Text = Language.GetText(Port.InitOK ? "bDisconnect" : "bConnect");
             Application.DoEvents();
             
             bSend.Enabled = true;
-            tRefresh.Enabled = true;
+            tRefresh.Enabled = Port.InitOK;
             lVerbrauch.Focus();
             Application.DoEvents();
             Load_Akt = false;

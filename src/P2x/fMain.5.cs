@@ -89,6 +89,7 @@ namespace P2x
             Port.WriteParameter("LVF_Code_out");
             Port.Parameter.Remove("LVF_Code_out");
             Port.Parameter.SetRefresh("LVF_Stat", false);
+            pwer.Dispose();
         }
 
         private void fMain_Paint(object sender, PaintEventArgs e)
@@ -204,6 +205,7 @@ namespace P2x
                         pwer.ShowDialog();
                     }
                 }
+                pwer.Dispose();
             }
             return retValue;
         }

@@ -34,10 +34,11 @@ namespace P2x.Tests
             p.SetDoubleValue(0);
             Assert.Equal(parameterError.MaxErr, p.GetError("Filter"));
 
-            p.SetValue("ScalO", "abc");
-            Assert.False(p.SetDoubleValue(1));
-            Assert.Equal(parameterError.NaNErr, p.GetError("ScalO"));
-            Assert.Equal(-100000, p.GetDoubleValue("ScalO"));
+            // Unparseable input stays a NaN error, also where 0 is out of range.
+            p.SetValue("Filter", "abc");
+            Assert.False(p.SetDoubleValue(0));
+            Assert.Equal(parameterError.NaNErr, p.GetError("Filter"));
+            Assert.Equal(25, p.GetDoubleValue("Filter"));
 
             p.SetValue("Filter", "100.5");
             Assert.True(p.SetDoubleValue(0));
@@ -114,10 +115,10 @@ namespace P2x.Tests
                 Assert.True(port.WriteParameter("ScalO"));
                 Assert.Equal("12.3449", line["ScalO"]);
 
-                // A value longer than eight characters is cut on the line, and the answer shows it.
+                // Only decimals are cut to eight characters; a longer whole number goes whole.
                 port.Parameter.SetValue("ScalO", "123456789");
-                Assert.False(port.WriteParameter("ScalO"));
-                Assert.Equal(parameterError.WriteErr, port.Parameter.GetError("ScalO"));
+                Assert.True(port.WriteParameter("ScalO"));
+                Assert.Equal("123456789", line["ScalO"]);
 
                 // An empty value of a parameter that is stored is not sent.
                 port.Parameter.SetValue("ScalO", "");
@@ -128,6 +129,12 @@ namespace P2x.Tests
                 port.Parameter.SetValue("Unknown", "5");
                 Assert.False(port.WriteParameter("Unknown"));
                 Assert.Equal(parameterError.WriteErr, port.Parameter.GetError("Unknown"));
+
+                // An echo that is no number fails the write.
+                port.Parameter.Add("Short", "?Sound", ">Sound", "S", dataType.Int, scaleType.None, true, 0, 1, false, true, true);
+                port.Parameter.SetValue("Short", "1");
+                Assert.False(port.WriteParameter("Short"));
+                Assert.Equal(parameterError.WriteErr, port.Parameter.GetError("Short"));
                 port.DeInit();
             }
         }

@@ -58,6 +58,14 @@ namespace P2x.Tests
                 Assert.Equal("Unten [Pa] (-1200,0 .. 1200,0)", app.Text("lScalU").Trim());
                 Assert.Equal("Hysterese [Pa] (0,0 .. 1200,0)", app.Text("lHRelai1").Trim());
             }
+
+            // A status that cannot be read ends the teaching at once.
+            using (Line line = new Line("Rev=P26 Rev: 2.10", "ST="))
+            using (App app = App.Connected())
+            {
+                Assert.False(line.Sent("MTeach"));
+                Assert.Equal("Unten [Pa]", app.Text("lScalU").Trim());
+            }
         }
 
         [Fact]
@@ -98,6 +106,26 @@ namespace P2x.Tests
                     line.Device.Table["IP"] = "250";
                 Assert.True(App.WaitFor(() => app.Text("lIstwert") == "250,00 Pa"));
                 Assert.Equal("20,00 mA", app.Text("lIstOut"));
+
+                // A unit code past the list is logged with the last known unit.
+                lock (line.Device.Table)
+                    line.Device.Table["UnitD"] = "25";
+                app.Get<CheckBox>("cbLogActive").Checked = true;
+                Assert.True(App.WaitFor(() => log.Items.Count > 0));
+                Assert.EndsWith(";   250;Pa", (string)log.Items[0]);
+            }
+        }
+
+        [Fact]
+        public void LiveOutputInEnglishReadsTheScaleWithItsDecimals()
+        {
+            using (Line line = new Line("IP=50", "ScalO=100"))
+            using (App app = new App("E"))
+            {
+                app.Click("bConnect");
+                app.Click("bLoad");
+                app.Get<TextBox>("ScalO").Text = "100.5";
+                Assert.True(App.WaitFor(() => app.Text("lIstOut") == "11.96 mA"));
             }
         }
 
@@ -142,6 +170,28 @@ namespace P2x.Tests
                 app.Get<TextBox>("Filter").Text = "10";
                 app.Click("bSend");
                 Assert.Equal(Color.Red, app.Get<TextBox>("Filter").BackColor);
+
+                // A write the device refuses is no success: no SaveSet, and the connection ends.
+                lock (line.Device.Table)
+                    line.Device.Table.Remove("Sound");
+                lock (line.Device.Log)
+                    line.Device.Log.Clear();
+                app.Click("bSend");
+                Assert.False(line.Sent("SaveSet"));
+                Assert.Equal(Color.Red, app.Get<ToolStripStatusLabel>("tsslStatus").BackColor);
+            }
+        }
+
+        [Fact]
+        public void StoreOnFirmware4WritesToo()
+        {
+            using (Line line = new Line("Rev=P26 Rev: 4.00"))
+            using (App app = App.Connected())
+            {
+                app.Click("bLoad");
+                app.Get<TextBox>("ScalO").Text = "800";
+                app.Click("bSend");
+                Assert.Equal("800", line["ScalO"]);
             }
         }
 
