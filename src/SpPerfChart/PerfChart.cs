@@ -233,7 +233,7 @@ namespace SpPerfChart
         public void AddValue(decimal value)
         {
             // important check.
-            if ((this.scaleMode == ScaleMode.Absolute) && (value > (decimal)100))
+            if ((this.scaleMode == ScaleMode.Absolute) && (value > 100))
             {
                 // Absolute mode maps 0..100 onto the control height, so larger values are
                 // rejected. Negative values are not checked.
@@ -473,15 +473,15 @@ namespace SpPerfChart
             // show min / max values when in relative mode.
             if (this.scaleMode == ScaleMode.Relative)
             {
-                SolidBrush textBrush_min = new SolidBrush(this.perfChartStyle.ChartLinePen.Color);
+                SolidBrush textBrush_max = new SolidBrush(this.perfChartStyle.ChartLinePen.Color);
                 // The max label goes at the top and the min label near the bottom. For flat data
                 // the max shown is min+1 because of the widening above.
-                g.DrawString(this.currentMaxValue.ToString() + " " + DisplayUnit, this.Font, textBrush_min, (float)4, (float)1);
+                g.DrawString(this.currentMaxValue.ToString() + " " + DisplayUnit, this.Font, textBrush_max, 4, 1);
 
-                SolidBrush textBrush_max = new SolidBrush(this.perfChartStyle.ChartLinePen.Color);
-                g.DrawString(this.currentMinValue.ToString()+ " " + DisplayUnit, this.Font, textBrush_max, (float)4, this.Height - 14);
-                textBrush_min.Dispose();
+                SolidBrush textBrush_min = new SolidBrush(this.perfChartStyle.ChartLinePen.Color);
+                g.DrawString(this.currentMinValue.ToString()+ " " + DisplayUnit, this.Font, textBrush_min, 4, this.Height - 14);
                 textBrush_max.Dispose();
+                textBrush_min.Dispose();
             }
 
 
