@@ -40,7 +40,7 @@ namespace P2x
       }
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void OK_Button_Click(object sender, EventArgs e)
     {
       // With mask "0000" the text may hold fewer than four digits if the operator leaves positions
       // empty. A hidden box takes no code, so OK then only closes the dialog.
@@ -64,7 +64,7 @@ namespace P2x
       // Enter submits the code the same way as the OK button.
       if (e.KeyChar == '\r')
       {
-        this.button1_Click(this, EventArgs.Empty);
+        this.OK_Button_Click(this, EventArgs.Empty);
       }
     }
 
@@ -95,7 +95,7 @@ namespace P2x
       this.OK_Button.TabIndex = 0;
       this.OK_Button.Text = "OK";
       this.OK_Button.UseVisualStyleBackColor = true;
-      this.OK_Button.Click += new EventHandler(this.button1_Click);
+      this.OK_Button.Click += new EventHandler(this.OK_Button_Click);
       this.PW_TextBox.Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
       this.PW_TextBox.Location = new Point(60, 32);
       this.PW_TextBox.Mask = "0000";

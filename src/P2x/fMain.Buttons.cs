@@ -834,7 +834,7 @@ namespace P2x
             lbLog.Items.Clear();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bLogSave_Click(object sender, EventArgs e)
         {
             sfd.Filter = "*.txt|*.txt";
             if (sfd.ShowDialog() == DialogResult.OK)

@@ -165,7 +165,7 @@ namespace P2x
             this.bLClr = new System.Windows.Forms.Button();
             this.bLRcl = new System.Windows.Forms.Button();
             this.gbLVF2 = new System.Windows.Forms.GroupBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gbIstwert = new System.Windows.Forms.GroupBox();
             this.lVerbrauch = new System.Windows.Forms.Label();
             this.lLVF = new System.Windows.Forms.Label();
             this.lBetrieb = new System.Windows.Forms.Label();
@@ -197,7 +197,7 @@ namespace P2x
             this.tpLog.SuspendLayout();
             this.gbLVF.SuspendLayout();
             this.gbLVF2.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gbIstwert.SuspendLayout();
             this.gbDisplay.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbLin)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbRad)).BeginInit();
@@ -554,17 +554,17 @@ namespace P2x
             this.progressBar1.Size = new System.Drawing.Size(458, 8);
             this.progressBar1.TabIndex = 8;
             // 
-            // groupBox1
+            // gbIstwert
             // 
-            this.groupBox1.Controls.Add(this.lIstwertName);
-            this.groupBox1.Controls.Add(this.lIstwert);
-            this.groupBox1.Controls.Add(this.lIstOutName);
-            this.groupBox1.Controls.Add(this.lIstOut);
-            this.groupBox1.Location = new System.Drawing.Point(480, 26);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(331, 66);
-            this.groupBox1.TabIndex = 9;
-            this.groupBox1.Text = "";
+            this.gbIstwert.Controls.Add(this.lIstwertName);
+            this.gbIstwert.Controls.Add(this.lIstwert);
+            this.gbIstwert.Controls.Add(this.lIstOutName);
+            this.gbIstwert.Controls.Add(this.lIstOut);
+            this.gbIstwert.Location = new System.Drawing.Point(480, 26);
+            this.gbIstwert.Name = "gbIstwert";
+            this.gbIstwert.Size = new System.Drawing.Size(331, 66);
+            this.gbIstwert.TabIndex = 9;
+            this.gbIstwert.Text = "";
             // 
             // lIstwertName
             // 
@@ -1725,7 +1725,7 @@ namespace P2x
             this.bLogSave.Size = new System.Drawing.Size(140, 25);
             this.bLogSave.TabIndex = 3;
             this.bLogSave.Text = "Speichern unter ...";
-            this.bLogSave.Click += new System.EventHandler(this.button1_Click);
+            this.bLogSave.Click += new System.EventHandler(this.bLogSave_Click);
             // 
             // bLogClear
             // 
@@ -1751,7 +1751,7 @@ namespace P2x
             // tRefresh
             // 
             this.tRefresh.Interval = 1000;
-            this.tRefresh.Tick += new System.EventHandler(this.timer1_Tick);
+            this.tRefresh.Tick += new System.EventHandler(this.tRefresh_Tick);
             // 
             // ofd
             // 
@@ -1765,7 +1765,7 @@ namespace P2x
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(819, 760);
             this.Controls.Add(this.tcMain);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gbIstwert);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.llLinkPELDEZA);
             this.Controls.Add(this.cbLoadWE);
@@ -1804,8 +1804,8 @@ namespace P2x
             this.gbLVF.PerformLayout();
             this.gbLVF2.ResumeLayout(false);
             this.gbLVF2.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gbIstwert.ResumeLayout(false);
+            this.gbIstwert.PerformLayout();
             this.gbDisplay.ResumeLayout(false);
             this.gbDisplay.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbLin)).EndInit();
@@ -1970,7 +1970,7 @@ namespace P2x
         private Button bLClr;
         private Button bLRcl;
         private GroupBox gbLVF2;
-        private GroupBox groupBox1;
+        private GroupBox gbIstwert;
         private Label lVerbrauch;
         private Label lLVF;
         private Label lBetrieb;

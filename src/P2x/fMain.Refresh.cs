@@ -440,7 +440,7 @@ namespace P2x
 			RefreshObjects(this);
 		}
 
-		private void timer1_Tick(object sender, System.EventArgs e)
+		private void tRefresh_Tick(object sender, System.EventArgs e)
 		{
 			// Zeitgeber für Refresh
 			char decsep = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
