@@ -28,23 +28,22 @@ namespace P2x
 		//*****************************************************************
 		private void RefreshObjects(Control cont)
 		{
-			int xxx = 0;
+			int index = 0;
 			int cnt = 0;
-			string sss = "";
-			decimal xx;
+			string text = "";
+			decimal value;
 			parameterError Err = parameterError.None;
-			MinMax MM = MinMax.None;
+			MinMax minMax = MinMax.None;
 
-			xx = 0;
 			this.SuspendLayout();
 			foreach (Control cc in cont.Controls)
 			{
 				if (cc is GroupBox)
 				{
-					sss = Language.GetText(cc.Name);
-					if (sss != "")
+					text = Language.GetText(cc.Name);
+					if (text != "")
 					{
-						((GroupBox)cc).Text = sss;
+						((GroupBox)cc).Text = text;
 					}
 					RefreshObjects(cc);
 				}
@@ -54,25 +53,25 @@ namespace P2x
 				}
 				else if (cc is NumericUpDown)
 				{
-					sss = Port.Parameter.GetValue(cc.Name);
-					if (sss != "")
+					text = Port.Parameter.GetValue(cc.Name);
+					if (text != "")
 					{
-						xx = Convert.ToDecimal(sss);
+						value = Convert.ToDecimal(text);
 						// Values below 0 or above Maximum are replaced by half of Maximum, because
 						// assigning them to Value would throw.
-						if (xx < 0 || xx > ((NumericUpDown)cc).Maximum)
+						if (value < 0 || value > ((NumericUpDown)cc).Maximum)
 						{
-							xx = ((NumericUpDown)cc).Maximum / 2;
+							value = ((NumericUpDown)cc).Maximum / 2;
 						}
-						((NumericUpDown)cc).Value = xx;
+						((NumericUpDown)cc).Value = value;
 					}
 				}
 				else if (cc is TabPage)
 				{
-					sss = Language.GetText(cc.Name);
-					if (sss != "")
+					text = Language.GetText(cc.Name);
+					if (text != "")
 					{
-						((TabPage)cc).Text = sss;
+						((TabPage)cc).Text = text;
 					}
 					RefreshObjects(cc);
 				}
@@ -80,32 +79,32 @@ namespace P2x
 				{
 					foreach (ToolStripStatusLabel ss in ((StatusStrip)cc).Items)
 					{
-						sss = Language.GetText(ss.Name);
-						if (sss != "")
+						text = Language.GetText(ss.Name);
+						if (text != "")
 						{
-							ss.Text = sss;
+							ss.Text = text;
 						}
 					}
 				}
 				else if (cc is CheckBox)
 				{
-					sss = Language.GetText(cc.Name);
-					if (sss != "")
+					text = Language.GetText(cc.Name);
+					if (text != "")
 					{
-						((CheckBox)cc).Text = sss;
+						((CheckBox)cc).Text = text;
 					}
 				}
 				else if (cc is TextBox)
 				{
-					sss = Language.GetText(cc.Name);
-					if (sss != "")
+					text = Language.GetText(cc.Name);
+					if (text != "")
 					{
-						((TextBox)cc).Text = sss;
+						((TextBox)cc).Text = text;
 					}
 					if (Port.Parameter.GetIndex(cc.Name) >= 0)
 					{
-						sss = Port.Parameter.GetValue(cc.Name);
-						((TextBox)cc).Text = sss;
+						text = Port.Parameter.GetValue(cc.Name);
+						((TextBox)cc).Text = text;
 
 						Err = Port.Parameter.GetError(cc.Name);
 						if (Err == parameterError.None || Err == parameterError.Unused)
@@ -131,15 +130,15 @@ namespace P2x
 				}
 				else if (cc is MaskedTextBox)
 				{
-					sss = Port.Parameter.GetValue(cc.Name);
-					if (sss != "")
+					text = Port.Parameter.GetValue(cc.Name);
+					if (text != "")
 					{
-						((MaskedTextBox)cc).Text = sss;
+						((MaskedTextBox)cc).Text = text;
 					}
 					if (Port.Parameter.GetIndex(cc.Name) >= 0)
 					{
-						sss = Port.Parameter.GetValue(cc.Name);
-						((MaskedTextBox)cc).Text = sss;
+						text = Port.Parameter.GetValue(cc.Name);
+						((MaskedTextBox)cc).Text = text;
 
 						Err = Port.Parameter.GetError(cc.Name);
 						if (Err == parameterError.None || Err == parameterError.Unused)
@@ -161,60 +160,60 @@ namespace P2x
 				}
 				else if (cc is Label)
 				{
-					String nn = "";
+					String labelName = "";
 					// A label name ending in '_' gets the parameter's unit appended for the text
 					// lookup. The original name is put back further down.
 					if (cc.Name.EndsWith("_"))
 					{
-						nn = cc.Name;
+						labelName = cc.Name;
 						cc.Name = cc.Name + Port.Parameter.GetUnit(cc.Name.Substring(1).TrimEnd('_'));
 					}
-					sss = Language.GetText(cc.Name);
-					string UnitD = Language.GetUnitD(cc.Name);
-					string pp = "{0:G0}";
-					if (UnitD != "")
+					text = Language.GetText(cc.Name);
+					string unitName = Language.GetUnitD(cc.Name);
+					string format = "{0:G0}";
+					if (unitName != "")
 					{
-						pp = SetPFormat();
+						format = SetPFormat();
 					}
-					if (sss != "")
+					if (text != "")
 					{
-						((Label)cc).Text = sss;
-						MM = Language.GetMinMax(cc.Name);
-						if (MM != MinMax.None)
+						((Label)cc).Text = text;
+						minMax = Language.GetMinMax(cc.Name);
+						if (minMax != MinMax.None)
 						{
 							// The label name minus its first character is the parameter name, for
 							// example "lScalO" maps to "ScalO".
-							xxx = Port.Parameter.GetIndex(cc.Name.Substring(1));
-							if (xxx >= 0 && Port.Parameter.Parameter[xxx].checkMinMax)
+							index = Port.Parameter.GetIndex(cc.Name.Substring(1));
+							if (index >= 0 && Port.Parameter.Parameter[index].checkMinMax)
 							{
-								switch (MM)
+								switch (minMax)
 								{
 									case MinMax.MinMax:
 										// Long label texts with a nonzero minimum have the range
 										// moved onto a new, indented line.
-										if (((Label)cc).Text.Length > 24 && Port.Parameter.Parameter[xxx].minValue != 0)
+										if (((Label)cc).Text.Length > 24 && Port.Parameter.Parameter[index].minValue != 0)
 										{
                                             ((Label)cc).Text = ((Label)cc).Text + "\n\r" + "                                       ";
 										}
-                                        ((Label)cc).Text = ((Label)cc).Text + " (" + string.Format(pp, Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].minValue)
-											  + " .. " + string.Format(pp, Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].maxValue) + ")";
+                                        ((Label)cc).Text = ((Label)cc).Text + " (" + string.Format(format, Port.Parameter.GetScale(index) * Port.Parameter.Parameter[index].minValue)
+											  + " .. " + string.Format(format, Port.Parameter.GetScale(index) * Port.Parameter.Parameter[index].maxValue) + ")";
 										break;
 									case MinMax.Min:
-										((Label)cc).Text = ((Label)cc).Text + " (" + string.Format(pp, Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].minValue)
+										((Label)cc).Text = ((Label)cc).Text + " (" + string.Format(format, Port.Parameter.GetScale(index) * Port.Parameter.Parameter[index].minValue)
 											  + " .. )";
 										break;
 									case MinMax.Max:
-										((Label)cc).Text = ((Label)cc).Text + " (.. " + string.Format(pp, Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].maxValue) + ")";
+										((Label)cc).Text = ((Label)cc).Text + " (.. " + string.Format(format, Port.Parameter.GetScale(index) * Port.Parameter.Parameter[index].maxValue) + ")";
 										break;
 								}
 							}
 						}
-						if (nn != "")
+						if (labelName != "")
 						{
-							cc.Name = nn;
+							cc.Name = labelName;
 						}
-						xxx = Port.Parameter.GetIndex(cc.Name.Substring(1).TrimEnd('_'));
-						if (xxx >= 0)
+						index = Port.Parameter.GetIndex(cc.Name.Substring(1).TrimEnd('_'));
+						if (index >= 0)
 						{
 							if (Port.Parameter.GetLVFMode(cc.Name.Substring(1).TrimEnd('_')) == false)
 							{
@@ -222,44 +221,44 @@ namespace P2x
 							}
 						}
 					}
-					else if (nn != "")
+					else if (labelName != "")
 					{
-						cc.Name = nn;
+						cc.Name = labelName;
 					}
 				}
 				else if (cc is ComboBox)
 				{
 					cnt = 0;
-					sss = Language.GetText(cc.Name + "_" + cnt.ToString());
-					if (sss != "")
+					text = Language.GetText(cc.Name + "_" + cnt.ToString());
+					if (text != "")
 					{
 						if (((ComboBox)cc).Items.Count == 0)
 						{
-							xxx = 0;
+							index = 0;
 						}
 						else
 						{
 							// The current selection is kept across the rebuild of the item list,
 							// and is 0 when the list was empty.
-							xxx = ((ComboBox)cc).SelectedIndex;
+							index = ((ComboBox)cc).SelectedIndex;
 						}
 						((ComboBox)cc).Items.Clear();
-						while (sss != "")
+						while (text != "")
 						{
-							((ComboBox)cc).Items.Add(sss);
+							((ComboBox)cc).Items.Add(text);
 							cnt++;
 							// Items are read as Name_0, Name_1 and so on until a key is missing or
 							// empty.
 							if (Language.GetState(cc.Name + "_" + cnt.ToString()) != false)
 							{
-								sss = Language.GetText(cc.Name + "_" + cnt.ToString());
+								text = Language.GetText(cc.Name + "_" + cnt.ToString());
 							}
 							else
 							{
-								sss = "";
+								text = "";
 							}
 						}
-						((ComboBox)cc).SelectedIndex = xxx;
+						((ComboBox)cc).SelectedIndex = index;
 						Err = Port.Parameter.GetError(cc.Name);
 						if (Err == parameterError.None || Err == parameterError.Unused)
 						{
@@ -272,17 +271,17 @@ namespace P2x
 					}
 					if (Port.Parameter.GetIndex(cc.Name) >= 0)
 					{
-						sss = Port.Parameter.GetValue(cc.Name);
+						text = Port.Parameter.GetValue(cc.Name);
 						// For OVP a device value of 2 is shown as item 1.
-						if (sss == "2" && cc.Name == "OVP")
+						if (text == "2" && cc.Name == "OVP")
 						{
-							sss = "1";
+							text = "1";
 						}
 						// An index is applied only when it fits the list, so device values out of
 						// range leave the previous selection.
-						if (sss != "" && ((ComboBox)cc).Items.Count > Convert.ToInt32(sss))
+						if (text != "" && ((ComboBox)cc).Items.Count > Convert.ToInt32(text))
 						{
-							((ComboBox)cc).SelectedIndex = Convert.ToInt32(sss);
+							((ComboBox)cc).SelectedIndex = Convert.ToInt32(text);
 						}
 						if (Port.Parameter.GetLVFMode(cc.Name) == false)
 						{
@@ -292,20 +291,20 @@ namespace P2x
 				}
 				else if (cc is Button)
 				{
-					sss = Language.GetText(cc.Name);
-					if (sss != "")
+					text = Language.GetText(cc.Name);
+					if (text != "")
 					{
-						((Button)cc).Text = sss;
+						((Button)cc).Text = text;
 					}
 				}
 				else if (cc is MenuStrip)
 				{
 					foreach (ToolStripMenuItem TSMI in ((MenuStrip)cc).Items)
 					{
-						sss = Language.GetText(TSMI.Name);
-						if (sss != "")
+						text = Language.GetText(TSMI.Name);
+						if (text != "")
 						{
-							TSMI.Text = sss;
+							TSMI.Text = text;
 						}
 						RefreshTSMI(TSMI);
 					}
@@ -322,27 +321,22 @@ namespace P2x
 		/// </summary>
 		private string SetPFormat ()
 		{
-			string UD = Language.GetText("lScalO");
-			UD = Language.GetUnitD("lScalO");
-			int xxx = Port.Parameter.GetIndex("ScalO");
-			string pp = "{0:G0}";
-			int ppp = 0;
-            string sss = string.Format("{0:G0}", (Port.Parameter.GetScale(xxx) * Port.Parameter.Parameter[xxx].maxValue));
-			ppp = sss.LastIndexOf(Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-			if ( ppp < 0)
+			int index = Port.Parameter.GetIndex("ScalO");
+            string maxText = string.Format("{0:G0}", (Port.Parameter.GetScale(index) * Port.Parameter.Parameter[index].maxValue));
+			int digits = maxText.LastIndexOf(Application.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+			if ( digits < 0)
 			{
-				ppp = sss.Length;
+				digits = maxText.Length;
 			}
-			pp = "{0:F";
 			// When the integer part has five or more digits, no decimals are shown.
-			ppp = 5 - ppp;
-			if (ppp < 0)
+			digits = 5 - digits;
+			if (digits < 0)
 			{
-				ppp = 0;
+				digits = 0;
 			}
-			pp = pp + Convert.ToString(ppp) + "}";
-			Port.Parameter.Format = pp;
-			return (pp);
+			string format = "{0:F" + Convert.ToString(digits) + "}";
+			Port.Parameter.Format = format;
+			return (format);
 		}
 
 		//****************
@@ -394,16 +388,16 @@ namespace P2x
 		//****
 		private void RefreshTSMI(ToolStripMenuItem TSMI)
 		{
-			string sss = "";
+			string text = "";
 
 			if (TSMI.DropDownItems.Count > 0)
 			{
 				foreach (ToolStripMenuItem TSMI1 in TSMI.DropDownItems)
 				{
-					sss = Language.GetText(TSMI1.Name);
-					if (sss != "")
+					text = Language.GetText(TSMI1.Name);
+					if (text != "")
 					{
-						TSMI1.Text = sss;
+						TSMI1.Text = text;
 					}
 					RefreshTSMI(TSMI1);
 				}
