@@ -539,7 +539,7 @@ namespace P2x
             int scaleFactorWrite = 1;
 
             // Write Value
-            string writeValue = "IP";
+            string writeValue = "";
             if (ParameterIndex >= 0 && ParameterIndex < Parameter.GetParameterCount())
             {
                 writeValue = this.Parameter.Parameter[ParameterIndex].value;
@@ -549,8 +549,8 @@ namespace P2x
             // Answer
             string answer = "";
 
-            // comma separator
-            char com = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            // decimal separator
+            char decimalSeparator = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             
             if (!this.InitOK)
             {
@@ -676,7 +676,6 @@ namespace P2x
 
                         // remove nameresponse string
                         answer = answer.Remove(index, this.Parameter.Parameter[ParameterIndex].nameResponse.Length);
-                        answer.Trim();
 
                         // read back is only checked when! solid write attribute
                         // and when the data value is not empty.
@@ -703,14 +702,14 @@ namespace P2x
                                 }
                     
                                 // write back checking
-                                if (answer.IndexOf(com) >= 0)
+                                if (answer.IndexOf(decimalSeparator) >= 0)
                                 {
                                     // Readback tolerance follows the decimals echoed back. "12.34"
                                     // gives factor 100, so a dValue of 12.3449 is compared as 12.34
                                     // and must match within 0.02. Without a decimal separator the
                                     // factor is 1 and the tolerance is 2.0.
                                     scaleFactorWrite = System.Convert.ToInt32(
-                                                Math.Pow(10, answer.Length - answer.IndexOf(com) - 1));
+                                                Math.Pow(10, answer.Length - answer.IndexOf(decimalSeparator) - 1));
                                 }
                                 if (Math.Abs(System.Convert.ToDouble(answer) -
                                             Math.Round((this.Parameter.Parameter[ParameterIndex].dValue * scaleFactorWrite)) / scaleFactorWrite) >

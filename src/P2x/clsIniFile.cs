@@ -140,7 +140,7 @@ namespace P2x
             // read whole section string from buffer pointer
             string returnString = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(
                 pReturnedString,
-                retCnt).ToString();
+                retCnt);
 
             // free buffer again
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pReturnedString);

@@ -210,14 +210,14 @@ namespace P2x
                 else
                     UnitD.BackColor = SystemColors.ScrollBar;
                 Application.DoEvents();
-                Port.Parameter.SetValue("ScalO", ScalO.Text.ToString());
+                Port.Parameter.SetValue("ScalO", ScalO.Text);
                 if (Port.InitOK)
                     Port.WriteParameter("ScalO");
                 if (Port.Parameter.GetError("ScalO") != parameterError.None)
                     ScalO.BackColor = Color.Red;
                 else
                     ScalO.BackColor = Color.White;
-                Port.Parameter.SetValue("ScalU", ScalU.Text.ToString());
+                Port.Parameter.SetValue("ScalU", ScalU.Text);
                 if (Port.InitOK)
                     Port.WriteParameter("ScalU");
                 if (Port.Parameter.GetError("ScalU") != parameterError.None)
@@ -343,9 +343,9 @@ namespace P2x
                             Port.Parameter.SetMinMaxValue("ScalO", -1.2 * DMB, 1.2 * DMB);
 
                             Port.Parameter.SetMinMaxValue("PRelai1", -1.2 * DMB, 1.2 * DMB);
-                            Port.Parameter.SetMinMaxValue("HRelai1", 00, 1.2 * DMB);
+                            Port.Parameter.SetMinMaxValue("HRelai1", 0, 1.2 * DMB);
                             Port.Parameter.SetMinMaxValue("PRelai2", -1.2 * DMB, 1.2 * DMB);
-                            Port.Parameter.SetMinMaxValue("HRelai2", 00, 1.2 * DMB);
+                            Port.Parameter.SetMinMaxValue("HRelai2", 0, 1.2 * DMB);
                             Language.SetMinMax("lScalU", MinMax.MinMax);
                             Language.SetMinMax("lScalO", MinMax.MinMax);
                             Language.SetMinMax("lPRelai1", MinMax.MinMax);
@@ -623,7 +623,6 @@ namespace P2x
             // error, Code always at the end.
             Port.Parameter.SetSyncMode("OVP", false);
             Port.Parameter.SetSyncMode("Code", false);
-            PW_Form pw = new PW_Form(this);
             bool pw_ok = false;
             if (Port.InitOK)
             {
@@ -795,7 +794,7 @@ namespace P2x
         {
             // Load_Akt skips taking values from the controls during a load, since the device
             // values just read must not be overwritten.
-            unitD UnitDTemp = unitD.Pa;
+            unitD UnitDTemp;
             if (!Load_Akt)
             {
                 RefreshParameter(this);
@@ -875,7 +874,6 @@ namespace P2x
         private void bLRcl_Click(object sender, EventArgs e)
         {
             bool pw_ok = false;
-            PW_Form pw = new PW_Form(this);
             if (Port.InitOK)
             {
                 if (P2xVersion >= 3 && P2xVersion < 4)
@@ -914,7 +912,6 @@ namespace P2x
         private void bLClr_Click(object sender, EventArgs e)
         {
             bool pw_ok = false;
-            PW_Form pw = new PW_Form(this);
             if (Port.InitOK)
             {
                 if (P2xVersion >= 3 && P2xVersion < 4) //Revision mit LVF

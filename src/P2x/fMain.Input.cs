@@ -265,7 +265,7 @@ namespace P2x
         private void code_Leave(object sender, EventArgs e)
         {
             string name = ((MaskedTextBox)sender).Name;
-            string text = ((MaskedTextBox)sender).Text.ToString();
+            string text = ((MaskedTextBox)sender).Text;
 
             if (Port.InitOK)
             {
@@ -302,7 +302,7 @@ namespace P2x
             bool syntaxOK = true;
             Color backcolor;
             string name = ((TextBox)sender).Name;
-            string text = ((TextBox)sender).Text.ToString();
+            string text = ((TextBox)sender).Text;
             string parameter = ((TextBox)sender).Name;
 
             if (Port.InitOK)
@@ -467,7 +467,7 @@ namespace P2x
             {
                 length = 8;
             }
-            char c = new char();
+            char c;
             string temp = "";
             string name = ((TextBox)sender).Name;
 

@@ -1140,10 +1140,10 @@ namespace P2x
             }
             // Enum.Parse throws if the saved UnitD is not a unitD member name.
             Port.Parameter.SetScaleUnit(scaleType.D, (unitD)Enum.Parse(typeof(unitD), P2x.Properties.Settings.Default.UnitD));
-            // ScaleUnits[1] is read as the pressure unit just set, and its enum value is used
+            // ScaleUnits[scaleType.D] is read as the pressure unit just set, and its enum value is used
             // directly as the combo index. The combo item order must therefore follow the unitD
             // enum order.
-            cbChangeUnitD.SelectedIndex = (Int32)Port.Parameter.ScaleUnits[1];
+            cbChangeUnitD.SelectedIndex = (Int32)Port.Parameter.ScaleUnits[(int)scaleType.D];
             // This processes pending window messages before the combo index is read back and
             // copied into the parameter.
             Application.DoEvents();
