@@ -30,8 +30,8 @@ namespace P2x
             Port.Parameter.SetRefresh("LVF_Stat", false);
             
             Port.Parameter.Add("LVF_Code_out", "", "?LVF_Code", "LVF", dataType.String, scaleType.None, false, 0, 0, false, false, false);
-            PW_Form pwer = new PW_Form(this);
-            pwer.ShowDialog();
+            PW_Form pwForm = new PW_Form(this);
+            pwForm.ShowDialog();
             Port.WriteParameter("LVF_Code_out");
             Port.Parameter.Remove("LVF_Code_out");
 
@@ -46,7 +46,7 @@ namespace P2x
                 {
                     Text_Pnt = "NPW_Text";
                     Port.Parameter.Add("LVF_Code_out", "", "?LVF_Code", "LVF", dataType.String, scaleType.None, false, 0, 0, false, false, false);
-                    pwer.ShowDialog();
+                    pwForm.ShowDialog();
                     
                     // The new code entered in the dialog is copied from "LVF_Code_out" into
                     // "LVF_Code" before both are written.
@@ -62,25 +62,25 @@ namespace P2x
                         if (Port.LVF_Stat_arr[0] == '1')
                         {
                             Text_Pnt = "OK_Text";
-                            pwer.ShowDialog();
+                            pwForm.ShowDialog();
                         }
                     }
                     else
                     {
                         Text_Pnt = "NOK_Text";
-                        pwer.ShowDialog();
+                        pwForm.ShowDialog();
                     }
                 }
                 else
                 {
                     Text_Pnt = "NOK_Text";
-                    pwer.ShowDialog();
+                    pwForm.ShowDialog();
                 }
             }
             else
             {
                 Text_Pnt = "NOK_Text";
-                pwer.ShowDialog();
+                pwForm.ShowDialog();
             }
             // Whatever the outcome, "0000" is sent through "LVF_Code_out" last, so the access
             // state does not stay open after the dialog.
@@ -89,7 +89,7 @@ namespace P2x
             Port.WriteParameter("LVF_Code_out");
             Port.Parameter.Remove("LVF_Code_out");
             Port.Parameter.SetRefresh("LVF_Stat", false);
-            pwer.Dispose();
+            pwForm.Dispose();
         }
 
         private void fMain_Paint(object sender, PaintEventArgs e)
@@ -149,7 +149,7 @@ namespace P2x
 
             if (P2xVersion >= 3 && P2xVersion < 4)
             {
-                PW_Form pwer = new PW_Form(this);
+                PW_Form pwForm = new PW_Form(this);
                 Port.ReadParameter("LVF_Stat");
                 // From here on the result is false unless the status read below reports access
                 // granted.
@@ -170,7 +170,7 @@ namespace P2x
                         // DoEvents lets pending UI messages run before the modal dialog and
                         // between the serial writes and reads.
                         Application.DoEvents();
-                        pwer.ShowDialog();
+                        pwForm.ShowDialog();
                         Port.WriteParameter("LVF_Code_out");
                         Application.DoEvents();
                         Port.Parameter.Remove("LVF_Code_out");
@@ -202,10 +202,10 @@ namespace P2x
                     if (!retValue && Port.InitOK)
                     {
                         Text_Pnt = "NOK_Text"; // Zeige falsches Passwort
-                        pwer.ShowDialog();
+                        pwForm.ShowDialog();
                     }
                 }
-                pwer.Dispose();
+                pwForm.Dispose();
             }
             return retValue;
         }
@@ -345,7 +345,7 @@ namespace P2x
                         // Unused errors are cleared before the scan.
                         Port.Parameter.SetErrorState(parameterError.Unused, false);
                         {
-                            Control parch;
+                            Control paraControl;
                             int ParaCount = Port.Parameter.GetParameterCount();
                             // The scan starts at the index of "UnitD", so parameters listed before
                             // it are never rechecked here. "Rev" and the parameter just written
@@ -371,29 +371,29 @@ namespace P2x
                                         {
                                             // Find throws when no control has this name; the empty
                                             // catch then skips that parameter.
-                                            parch = this.Controls.Find(name, true)[0];
-                                            if ((err_new == parameterError.None) && (parch.BackColor != Color.Red))
+                                            paraControl = this.Controls.Find(name, true)[0];
+                                            if ((err_new == parameterError.None) && (paraControl.BackColor != Color.Red))
                                             {
                                             }
                                             else
                                             {
-                                                if (parch != null)
+                                                if (paraControl != null)
                                                 {
                                                     Port.WriteParameter(name);
                                                     if (Port.Parameter.GetError(i) != parameterError.None)
                                                     {
-                                                        parch.BackColor = Color.Red;
+                                                        paraControl.BackColor = Color.Red;
                                                         syntaxOK = false;
                                                     }
                                                     else
                                                     {
-                                                        if (parch is ComboBox)
+                                                        if (paraControl is ComboBox)
                                                         {
-                                                            parch.BackColor = SystemColors.ScrollBar;
+                                                            paraControl.BackColor = SystemColors.ScrollBar;
                                                         }
                                                         else
                                                         {
-                                                            parch.BackColor = Color.White;
+                                                            paraControl.BackColor = Color.White;
                                                         }
                                                     }
                                                 }

@@ -650,8 +650,8 @@ namespace P2x
 					// characters starting three after it give the high end. The text must
 					// therefore hold a '.' with at least five characters after it, or Substring
 					// throws.
-					double ZW1 = Convert.ToDouble(DAC_Out.Text.Substring(0, DAC_Out.Text.IndexOf(".") - 1));
-					double ZW2 = Convert.ToDouble(DAC_Out.Text.Substring(DAC_Out.Text.IndexOf(".") + 3, 2));
+					double outMin = Convert.ToDouble(DAC_Out.Text.Substring(0, DAC_Out.Text.IndexOf(".") - 1));
+					double outMax = Convert.ToDouble(DAC_Out.Text.Substring(DAC_Out.Text.IndexOf(".") + 3, 2));
                     if (DAC_Out.Text.Contains("mA"))
                     {
                         lIstOut.Text = "mA";
@@ -702,28 +702,28 @@ namespace P2x
 								// ScalU 0, ScalO 100, reading 50, range 4..20 gives 0.5, then 4 +
 								// 0.5 * 16 = 12.00.
 								skalaOUT = (Istwerttemp - minSkala) / (maxSkala - minSkala);
-								skalaOUT = ZW1 + skalaOUT * (ZW2 - ZW1);
+								skalaOUT = outMin + skalaOUT * (outMax - outMin);
                                 // A low end of exactly 4.0 is taken as a 4..20 current loop, so
                                 // the value is held between 3.8 and 20.0 before the general limits
                                 // below apply.
-                                if (ZW1 == 4.0 && skalaOUT > 20.0)
+                                if (outMin == 4.0 && skalaOUT > 20.0)
                                 {
                                     skalaOUT = 20.0;
                                 }
-                                if (ZW1 == 4.0 && skalaOUT < 3.8)
+                                if (outMin == 4.0 && skalaOUT < 3.8)
                                 {
                                     skalaOUT = 3.8;
                                 }
                                 // The output may go at most 20 % of the span beyond either end.
                                 // For 0..10 that allows -2 to 12, and a mA output is then raised
                                 // to no less than 0.
-                                if (skalaOUT < ZW1 - ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT < outMin - ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW1 - ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMin - ((outMax - outMin) * 0.2);
                                 }
-                                if (skalaOUT > ZW2 + ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT > outMax + ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW2 + ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMax + ((outMax - outMin) * 0.2);
                                 }
                                 if (lIstOut.Text.Contains("mA") && skalaOUT < 0)
                                 {
@@ -753,22 +753,22 @@ namespace P2x
 							if (maxSkala != 0)
 							{
 								skalaOUT = Istwerttemp / maxSkala;
-								skalaOUT = ZW1 + skalaOUT * (ZW2 - ZW1);
-                                if (ZW1 == 4.0 && skalaOUT > 20.0)
+								skalaOUT = outMin + skalaOUT * (outMax - outMin);
+                                if (outMin == 4.0 && skalaOUT > 20.0)
                                 {
                                     skalaOUT = 20.0;
                                 }
-                                if (ZW1 == 4.0 && skalaOUT < 3.8)
+                                if (outMin == 4.0 && skalaOUT < 3.8)
                                 {
                                     skalaOUT = 3.8;
                                 }
-                                if (skalaOUT < ZW1 - ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT < outMin - ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW1 - ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMin - ((outMax - outMin) * 0.2);
                                 }
-                                if (skalaOUT > ZW2 + ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT > outMax + ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW2 + ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMax + ((outMax - outMin) * 0.2);
                                 }
                                 if (lIstOut.Text.Contains("mA") && skalaOUT < 0)
                                 {
@@ -796,22 +796,22 @@ namespace P2x
 							if (maxSkala != 0)
 							{
 								skalaOUT = Istwerttemp / maxSkala;
-								skalaOUT = ZW1 + skalaOUT * (ZW2 - ZW1);
-                                if (ZW1 == 4.0 && skalaOUT > 20.0)
+								skalaOUT = outMin + skalaOUT * (outMax - outMin);
+                                if (outMin == 4.0 && skalaOUT > 20.0)
                                 {
                                     skalaOUT = 20.0;
                                 }
-                                if (ZW1 == 4.0 && skalaOUT < 3.8)
+                                if (outMin == 4.0 && skalaOUT < 3.8)
                                 {
                                     skalaOUT = 3.8;
                                 }
-                                if (skalaOUT < ZW1 - ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT < outMin - ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW1 - ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMin - ((outMax - outMin) * 0.2);
                                 }
-                                if (skalaOUT > ZW2 + ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT > outMax + ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW2 + ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMax + ((outMax - outMin) * 0.2);
                                 }
                                 if (lIstOut.Text.Contains("mA") && skalaOUT < 0)
                                 {
@@ -841,22 +841,22 @@ namespace P2x
 							if (maxSkala != 0)
 							{
 								skalaOUT = Istwerttemp / maxSkala;
-								skalaOUT = ZW1 + skalaOUT * (ZW2 - ZW1);
-                                if (ZW1 == 4.0 && skalaOUT > 20.0)
+								skalaOUT = outMin + skalaOUT * (outMax - outMin);
+                                if (outMin == 4.0 && skalaOUT > 20.0)
                                 {
                                     skalaOUT = 20.0;
                                 }
-                                if (ZW1 == 4.0 && skalaOUT < 3.8)
+                                if (outMin == 4.0 && skalaOUT < 3.8)
                                 {
                                     skalaOUT = 3.8;
                                 }
-                                if (skalaOUT < ZW1 - ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT < outMin - ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW1 - ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMin - ((outMax - outMin) * 0.2);
                                 }
-                                if (skalaOUT > ZW2 + ((ZW2 - ZW1) * 0.2))
+                                if (skalaOUT > outMax + ((outMax - outMin) * 0.2))
                                 {
-                                    skalaOUT = ZW2 + ((ZW2 - ZW1) * 0.2);
+                                    skalaOUT = outMax + ((outMax - outMin) * 0.2);
                                 }
                                 if (lIstOut.Text.Contains("mA") && skalaOUT < 0)
                                 {
