@@ -51,7 +51,7 @@ namespace P2x
   }
 
   /// <summary>
-  /// Selects which unit group a value is scaled by; the names match the unit enums below.
+  /// Selects which unit group a value is scaled by; the names match the unit enums above.
   /// </summary>
   public enum scaleType
   {
